@@ -227,8 +227,8 @@ namespace LoonyEditor
 
         private void addByHinshi(BunSetsu bst, StringBuilder sb)
         {
-            // Selection 7, verbs only, has no case here, so nothing is appended for any chunk and
-            // the output is empty.
+            // The meta format has no verb tag, so selection 7, verbs only, passes every chunk
+            // through as it stands.
             int cmb = getCmbIndex2();
             switch (cmb)
             {
@@ -239,6 +239,7 @@ namespace LoonyEditor
                 case 4: nouAdjeClass(bst, sb); break;
                 case 5: nouAdveClass(bst, sb); break;
                 case 6: adjAdvClass(bst, sb); break;
+                case 7: sb.Append(bst.bunsetsu); break;
             }
         }
 
