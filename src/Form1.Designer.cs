@@ -98,27 +98,27 @@ namespace LoonyEditor
             // 
             // button1
             // 
-            this.button1.Location = new System.Drawing.Point(406, 10);
+            this.button1.Location = new System.Drawing.Point(406, 7);
             this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(80, 24);
+            this.button1.Size = new System.Drawing.Size(80, 30);
             this.button1.TabIndex = 5;
             this.button1.Text = "保存";
             this.button1.Click += new System.EventHandler(this.button1_Click);
             // 
             // button2
             // 
-            this.button2.Location = new System.Drawing.Point(492, 10);
+            this.button2.Location = new System.Drawing.Point(492, 7);
             this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(80, 24);
+            this.button2.Size = new System.Drawing.Size(80, 30);
             this.button2.TabIndex = 6;
             this.button2.Text = "単語抽出";
             this.button2.Click += new System.EventHandler(this.button2_Click);
             // 
             // button3
             // 
-            this.button3.Location = new System.Drawing.Point(578, 10);
+            this.button3.Location = new System.Drawing.Point(578, 7);
             this.button3.Name = "button3";
-            this.button3.Size = new System.Drawing.Size(80, 24);
+            this.button3.Size = new System.Drawing.Size(80, 30);
             this.button3.TabIndex = 7;
             this.button3.Text = "メタ変換";
             this.button3.Click += new System.EventHandler(this.button3_Click);
