@@ -75,6 +75,7 @@ namespace LoonyEditor
             "名詞・副詞",
             "形容詞・副詞",
             "動詞"});
+            this.comboBox2.ItemHeight = 18;
             this.comboBox2.Location = new System.Drawing.Point(118, 12);
             this.comboBox2.Name = "comboBox2";
             this.comboBox2.Size = new System.Drawing.Size(120, 20);
