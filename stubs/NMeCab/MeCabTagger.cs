@@ -17,9 +17,6 @@ namespace NMeCab
         [DllImport(Lib)]
         private static extern IntPtr mecab_sparse_tostr(IntPtr mecab, byte[] str);
 
-        [DllImport(Lib)]
-        private static extern IntPtr mecab_strerror(IntPtr mecab);
-
         private IntPtr mecab;
 
         private MeCabTagger(IntPtr mecab)
@@ -32,7 +29,7 @@ namespace NMeCab
             IntPtr m = mecab_new2("");
             if (m == IntPtr.Zero)
             {
-                throw new InvalidOperationException("MeCab can't be opened: " + fromUtf8(mecab_strerror(IntPtr.Zero)));
+                throw new InvalidOperationException("MeCab can't be opened: is the mecab-ipadic-utf8 dictionary installed?");
             }
             return new MeCabTagger(m);
         }
@@ -47,7 +44,6 @@ namespace NMeCab
 
         private static string fromUtf8(IntPtr p)
         {
-            if (p == IntPtr.Zero) return "";
             int len = 0;
             while (Marshal.ReadByte(p, len) != 0) len++;
             byte[] buf = new byte[len];
