@@ -6,8 +6,6 @@ namespace LoonyEditor.Tests
     using System.Windows.Forms;
     using Xunit;
 
-    // Windows Forms runs on one UI thread, so the tests share one collection and run one by one.
-    [Collection("Form1")]
     public class Form1Tests : IDisposable
     {
         private readonly Form1 form = new Form1();
@@ -124,7 +122,7 @@ namespace LoonyEditor.Tests
         [Fact]
         public void MetaJoinsAuxiliariesAndTheNRuleIntoOneChunk()
         {
-            Assert.Equal("\\<2;0>\\咲いた\n", meta("美しい咲いた"));
+            Assert.Equal("\\<2;0>\\\n", meta("美しかった"));
             Assert.Equal("するんだ\n", meta("するんだ"));
         }
     }
