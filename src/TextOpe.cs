@@ -551,7 +551,10 @@ namespace LoonyEditor
                     }
                 }
                 // Leftover text after the last '>' also ends the line, so it gets -9; an empty
-                // input line adds no segment and so its line break is lost.
+                // input line becomes an empty "<" segment, so it comes out as an empty line as "<>"
+                // does.
+                if (csAry.Length == 0)
+                    sb.Append('<');
                 if (sb.Length > 0)
                 {
                     go.word = sb.ToString();
@@ -574,9 +577,9 @@ namespace LoonyEditor
             foreach (var go in ugl)
             {
                 String line = go.word;
-                // Segments starting with '<' were bracketed in the input; they skip MeCab and
-                // become a single-morpheme chunk tagged as an independent verb, with the leading
-                // '<' removed.
+                // Segments starting with '<' were bracketed in the input or stand for an empty
+                // line; they skip MeCab and become a single-morpheme chunk tagged as an independent
+                // verb, with the leading '<' removed.
                 if (line.StartsWith("<"))
                 { // 平仮名はそのまま使用
                     go.word = line.Substring(1, line.Length - 1);
