@@ -4,6 +4,7 @@ namespace LoonyEditor
     using System.Collections.Generic;
     using System.Diagnostics;
     using System.IO;
+    using System.Linq;
     using System.Text;
     using System.Windows.Forms;
     using NMeCab;
@@ -119,7 +120,9 @@ namespace LoonyEditor
             {
                 String word = words[j];
 
-                String[] ary = word.Split(new char[] { '\t', ',' }, StringSplitOptions.RemoveEmptyEntries);
+                // The surface is split off at the tab first, as it may itself be a comma ("1,000").
+                String[] ary = word.Split(new char[] { '\t' }, 2);
+                ary = new String[] { ary[0] }.Concat(ary[1].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries)).ToArray();
                 String key = ary[0];
                 String hinshi = ary[1];
                 if (hinshi.Equals("記号"))
@@ -624,7 +627,9 @@ namespace LoonyEditor
         private Go separateWord(string word, List<Go> gl)
         {
             String line = word;
-            String[] ary = line.Split(new char[] { '\t', ',' }, StringSplitOptions.RemoveEmptyEntries);
+            // The surface is split off at the tab first, as it may itself be a comma ("1,000").
+            String[] ary = line.Split(new char[] { '\t' }, 2);
+            ary = new String[] { ary[0] }.Concat(ary[1].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries)).ToArray();
             // 記号の括弧 は除く
             if (ary[1].Equals("記号") && (ary[2].Equals("一般") || ary[2].IndexOf("括弧") != -1))
             {

@@ -77,6 +77,7 @@ namespace LoonyEditor.Tests
         public void ExtractListsEachWordOnceWithoutSymbols()
         {
             Assert.Equal("猫\nが\n好き\nです\n犬\nも\n", extract("猫が好きです。\r\n犬も猫が好き"));
+            Assert.Equal("1\n,\n000\n円\n", extract("1,000円"));
         }
 
         [Fact]
