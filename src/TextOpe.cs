@@ -626,9 +626,8 @@ namespace LoonyEditor
 
         private Go separateWord(string word, List<Go> gl)
         {
-            String line = word;
             // The surface is split off at the tab first, as it may itself be a comma ("1,000").
-            String[] ary = line.Split(new char[] { '\t' }, 2);
+            String[] ary = word.Split(new char[] { '\t' }, 2);
             ary = new String[] { ary[0] }.Concat(ary[1].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries)).ToArray();
             // 記号の括弧 は除く
             if (ary[1].Equals("記号") && (ary[2].Equals("一般") || ary[2].IndexOf("括弧") != -1))
