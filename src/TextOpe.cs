@@ -91,8 +91,7 @@ namespace LoonyEditor
             for (int i = 0; i < lines.Length; i++)
             {
                 String line = lines[i];
-                var node = tagger.Parse(line);
-                String nstr = node.ToString();
+                String nstr = tagger.Parse(line);
                 String[] words = nstr.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
                 classifyWord(words, cntSet);
             }
@@ -595,8 +594,7 @@ namespace LoonyEditor
                     continue;
                 }
 
-                var node = tagger.Parse(line);
-                String nstr = node.ToString();
+                String nstr = tagger.Parse(line);
                 // MeCab output ends with an "EOS" line, so the loop stops one short of the last
                 // entry; each remaining line is "surface\tpart-of-speech,subtype,..." and must
                 // yield at least three fields.
