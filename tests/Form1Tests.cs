@@ -25,7 +25,7 @@ namespace LoonyEditor.Tests
             return (T)form.Controls.Find(name, true)[0];
         }
 
-        // Puts the text into the editor, picks the selection and clicks a job's button; returns
+        // Puts the text into the editor, picks the selection and clicks the button; returns
         // what the editor shows afterwards, with line ends as "\n".
         private string run(string button, string text, int selection = 0, bool a = false, bool b = false)
         {
