@@ -119,9 +119,7 @@ namespace LoonyEditor
             {
                 String word = words[j];
 
-                // The surface is split off at the tab first, as it may itself be a comma ("1,000").
-                String[] ary = word.Split(new char[] { '\t' }, 2);
-                ary = new String[] { ary[0] }.Concat(ary[1].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries)).ToArray();
+                String[] ary = splitMeCabLine(word);
                 String key = ary[0];
                 String hinshi = ary[1];
                 if (hinshi.Equals("記号"))
@@ -624,9 +622,7 @@ namespace LoonyEditor
 
         private Go separateWord(string word, List<Go> gl)
         {
-            // The surface is split off at the tab first, as it may itself be a comma ("1,000").
-            String[] ary = word.Split(new char[] { '\t' }, 2);
-            ary = new String[] { ary[0] }.Concat(ary[1].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries)).ToArray();
+            String[] ary = splitMeCabLine(word);
             // 記号の括弧 は除く
             if (ary[1].Equals("記号") && (ary[2].Equals("一般") || ary[2].IndexOf("括弧") != -1))
             {
@@ -635,6 +631,14 @@ namespace LoonyEditor
             Go go = new Go(ary[0], ary[1], ary[2]);
             gl.Add(go);
             return go;
+        }
+
+        // "surface\tpart-of-speech,subtype,..." into surface, part of speech, subtype, ...; the
+        // surface is split off at the tab first, as it may itself be a comma ("1,000").
+        private String[] splitMeCabLine(string word)
+        {
+            String[] ary = word.Split(new char[] { '\t' }, 2);
+            return new String[] { ary[0] }.Concat(ary[1].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries)).ToArray();
         }
 
         // TextBoxの設定
